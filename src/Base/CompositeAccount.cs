@@ -109,7 +109,8 @@ namespace CashCalc.Base
         /// <summary>
         /// Removes the sub-accounts that are constant from fromDate on and returns their combined
         /// value together with whatever was folded out of the remaining ones. Disabled sub-accounts
-        /// count as well. Unlike the methods above, this one assumes CheckBoxAccounts is not null.
+        /// are never constant, so they are kept and add nothing. Unlike the methods above, this one
+        /// assumes CheckBoxAccounts is not null.
         /// </summary>
         public override AmountWithDeviation ClearConstantSubAccounts(DateTime fromDate)
         {

@@ -75,10 +75,11 @@ namespace CashCalc.Base
 
         public override void AdjustStartDate(DateTime date)
         {
-            // StartDate only ever moves later, never earlier.
+            // StartDate only ever moves later, never earlier, and not past EndDate, so an account
+            // that has ended adds nothing from its new start on.
             if (date.Date > this.StartDate.Date)
             {
-                this.StartDate = date.Date;
+                this.StartDate = date.Date < this.EndDate ? date.Date : this.EndDate;
             }
         }
 
