@@ -314,8 +314,8 @@ namespace CashCalc.UserControls
                 
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    // If the date was changed in the dialog, the entry is written under the new
-                    // date and the entry under the old date stays in the list.
+                    // The edited entry leaves its old date when the date was changed.
+                    this.Exceptions.Remove(date);
                     this.Exceptions[form.Date] = form.Amount;
                     this.UpdateExceptionListView();
                 }
