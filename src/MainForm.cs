@@ -21,7 +21,7 @@ namespace CashCalc
         public MainForm()
         {
             this.InitializeComponent();
-            this.ShowCashCalc(new XmlCashCalc(new InflowOutflowAccount(), DateTime.Today, DateTime.Today.AddYears(1)));
+            this.newToolStripMenuItem_Click(this, EventArgs.Empty);
         }
 
         private InflowOutflowAccount InflowOutflowAccount
@@ -226,9 +226,11 @@ namespace CashCalc
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.SelectedAccount != null)
+            CheckBoxAccount checkBoxAccount = this.SelectedAccount;
+
+            if (checkBoxAccount != null)
             {
-                this.SelectedCompositeAccount.CheckBoxAccounts.Remove(this.SelectedAccount);
+                this.SelectedCompositeAccount.CheckBoxAccounts.Remove(checkBoxAccount);
                 this.UpdateLists();
             }
         }
@@ -264,8 +266,16 @@ namespace CashCalc
         private void accountCheckedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             // ItemCheck comes before the box changes, so the new state is taken from the event.
-            ((CheckBoxAccount)((CheckedListBox)sender).Items[e.Index]).Enabled = e.NewValue == CheckState.Checked;
-            this.UpdateForecast();
+            // Filling a list raises it too, for every ticked account; the forecast is computed
+            // again only when an account really changes.
+            CheckBoxAccount checkBoxAccount = (CheckBoxAccount)((CheckedListBox)sender).Items[e.Index];
+            bool enabled = e.NewValue == CheckState.Checked;
+
+            if (checkBoxAccount.Enabled != enabled)
+            {
+                checkBoxAccount.Enabled = enabled;
+                this.UpdateForecast();
+            }
         }
 
         #endregion

@@ -33,6 +33,11 @@ namespace CashCalc.Tests
                 .Select(item => string.Join(" | ", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(subItem => subItem.Text))).ToArray();
         }
 
+        private static string[] Titles(MainForm form, string listName)
+        {
+            return Find<CheckedListBox>(form, listName).Items.Cast<object>().Select(item => item.ToString()).ToArray();
+        }
+
         private static string Row(string month, decimal balance, double deviation)
         {
             return month + " | " + balance.ToString("N2") + " | " + deviation.ToString("N2");
@@ -72,10 +77,10 @@ namespace CashCalc.Tests
 
             Assert.Equal(6, Rows(form).Length);
             Assert.Equal(Row("2024-01", 1004, 30), Rows(form)[0]);
-            Assert.Equal(new[] { "Bonus", "Disabled", "Month Account", "Salary", "Week Account" }, inflow.Items.Cast<object>().Select(item => item.ToString()).Where(title => !title.StartsWith("[")));
-            Assert.Contains("[Nested]", inflow.Items.Cast<object>().Select(item => item.ToString()));
+            Assert.Equal(new[] { "Bonus", "Disabled", "Month Account", "Salary", "Week Account" }, Titles(form, "inflowCheckedListBox").Where(title => !title.StartsWith("[")));
+            Assert.Contains("[Nested]", Titles(form, "inflowCheckedListBox"));
             Assert.Equal(inflow.Items.Count - 1, inflow.CheckedItems.Count);
-            Assert.Equal(new[] { "Fee", "Rent" }, Find<CheckedListBox>(form, "outflowCheckedListBox").Items.Cast<object>().Select(item => item.ToString()));
+            Assert.Equal(new[] { "Fee", "Rent" }, Titles(form, "outflowCheckedListBox"));
         }
 
         [Fact]
@@ -84,10 +89,10 @@ namespace CashCalc.Tests
             var form = OpenSample();
             var inflow = Find<CheckedListBox>(form, "inflowCheckedListBox");
 
-            inflow.SetItemChecked(inflow.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Salary"), false);
+            inflow.SetItemChecked(Array.IndexOf(Titles(form, "inflowCheckedListBox"), "Salary"), false);
             Assert.Equal(Row("2024-01", 704, 0), Rows(form)[0]);
 
-            inflow.SetItemChecked(inflow.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf("Disabled"), true);
+            inflow.SetItemChecked(Array.IndexOf(Titles(form, "inflowCheckedListBox"), "Disabled"), true);
             Assert.Equal(Row("2024-01", 5704, 0), Rows(form)[0]);
         }
 
@@ -117,7 +122,7 @@ namespace CashCalc.Tests
             Click(form, "moveStartToolStripMenuItem");
 
             Assert.Equal(balances, Rows(form).Select(row => row.Split('|')[1]));
-            Assert.DoesNotContain("Bonus", Find<CheckedListBox>(form, "inflowCheckedListBox").Items.Cast<object>().Select(item => item.ToString()));
+            Assert.DoesNotContain("Bonus", Titles(form, "inflowCheckedListBox"));
             Assert.Empty(Find<CheckedListBox>(form, "outflowCheckedListBox").Items);
             // On 1 March no remaining account has changed yet, so the whole balance is initial.
             Assert.Equal(1494m, Find<NumericUpDown>(form, "initialBalanceNumericUpDown").Value);
