@@ -54,11 +54,11 @@ namespace CashCalc.Base
         public override AmountExplanation Explain(DateTime date)
         {
             date = date.Date;
-            if (date >= this.StartDate && date <= this.EndDate)
+            if (date > this.StartDate && date <= this.EndDate)
             {
                 var amount = new AmountWithDeviation();
-                // Daily change. This is reported for every day from StartDate to EndDate, both
-                // included.
+                // Daily change. This is reported for every day after StartDate up to EndDate, as
+                // the balance is still 0 on StartDate.
                 amount.Amount = this.Amount30.Amount / 30.0m;
                 amount.AmountDeviation = this.Amount30.AmountDeviation / Math.Sqrt(30.0);
                 return new AmountExplanation

@@ -49,10 +49,12 @@ namespace CashCalc.Base
             if (date > startDate)
             {
                 // No Divide With Remainder.
+                int months = 0;
                 while (date > startDate)
                 {
                     // Step must be positive; with zero or a negative value this loop never ends.
-                    startDate = startDate.AddMonths(this.Step);
+                    months += this.Step;
+                    startDate = this.StartDate.Date.AddMonths(months);
                 }
 
                 this.StartDate = startDate;
@@ -64,13 +66,15 @@ namespace CashCalc.Base
             get
             {
                 DateTime date = this.StartDate.Date;
+                int months = 0;
 
                 while (date <= this.EndDate)
                 {
                     yield return date;
-                    // AddMonths clamps to the end of the month, and the clamped day is then
-                    // carried forward. For example, 31 Jan goes to 28 Feb and then to 28 Mar.
-                    date = date.AddMonths(this.Step);
+                    // Each date is counted from StartDate, so a day that AddMonths clamps to the
+                    // end of a shorter month is not carried forward: 31 Jan, 28 Feb, 31 Mar.
+                    months += this.Step;
+                    date = this.StartDate.Date.AddMonths(months);
                 }
             }
         }

@@ -64,7 +64,9 @@ namespace CashCalc.Dialogs
 
             foreach (var touple in explanation.Explanation.OrderBy(touple => touple.Item2.Amount).Reverse())
             {
-                stringBuilder.Append(touple.Item1.Title);
+                // A title holding the separator, a quote or a line break is quoted, its quotes doubled.
+                string name = touple.Item1.Title ?? string.Empty;
+                stringBuilder.Append(name.IndexOfAny((this.separator + "\"\r\n").ToCharArray()) < 0 ? name : "\"" + name.Replace("\"", "\"\"") + "\"");
                 stringBuilder.Append(this.separator);
                 stringBuilder.Append(touple.Item2.Amount.ToString("G", culture));
                 stringBuilder.Append(this.separator);
@@ -149,15 +151,17 @@ namespace CashCalc.Dialogs
 
         private void exportButton_Click(object sender, EventArgs e)
         {
-            var saveFile = new SaveFileDialog();
-            saveFile.Filter = "Csv files (*.csv)|*.csv|All files (*.*)|*.*";
-            saveFile.RestoreDirectory = true;
-
-            var result = saveFile.ShowDialog();
-
-            if (result == DialogResult.OK)
+            using (var saveFile = new SaveFileDialog())
             {
-                File.WriteAllText(saveFile.FileName, GetCSV());
+                saveFile.Filter = "Csv files (*.csv)|*.csv|All files (*.*)|*.*";
+                saveFile.RestoreDirectory = true;
+
+                var result = saveFile.ShowDialog();
+
+                if (result == DialogResult.OK)
+                {
+                    File.WriteAllText(saveFile.FileName, GetCSV());
+                }
             }
         }
 

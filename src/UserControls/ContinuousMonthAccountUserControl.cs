@@ -80,21 +80,25 @@ namespace CashCalc.UserControls
 
         private void getMeanButton_Click(object sender, EventArgs e)
         {
-            var getMeanForm = new GetMeanForm();
-            if (getMeanForm.ShowDialog() == DialogResult.OK)
+            using (var getMeanForm = new GetMeanForm())
             {
-                // The mean must fit the control's range (0 to 1,000,000,000), or the assignment
-                // throws.
-                this.amount30NumericUpDown.Value = (decimal)getMeanForm.Mean;
+                if (getMeanForm.ShowDialog() == DialogResult.OK)
+                {
+                    // The mean must fit the control's range (0 to 1,000,000,000), or the assignment
+                    // throws.
+                    this.amount30NumericUpDown.Value = (decimal)getMeanForm.Mean;
+                }
             }
         }
 
         private void getStdDevButton_Click(object sender, EventArgs e)
         {
-            var getStdDevForm = new GetStdDevForm();
-            if (getStdDevForm.ShowDialog() == DialogResult.OK)
+            using (var getStdDevForm = new GetStdDevForm())
             {
-                this.amount30DeviationNumericUpDown.Value = (decimal)getStdDevForm.StdDev;
+                if (getStdDevForm.ShowDialog() == DialogResult.OK)
+                {
+                    this.amount30DeviationNumericUpDown.Value = (decimal)getStdDevForm.StdDev;
+                }
             }
         }
 
@@ -224,6 +228,7 @@ namespace CashCalc.UserControls
             // endDateTimePicker
             // 
             this.endDateTimePicker.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.endDateTimePicker.Enabled = false;
             this.endDateTimePicker.Location = new System.Drawing.Point(197, 42);
             this.endDateTimePicker.Name = "endDateTimePicker";
             this.endDateTimePicker.Size = new System.Drawing.Size(200, 20);

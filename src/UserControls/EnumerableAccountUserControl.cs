@@ -53,8 +53,10 @@ namespace CashCalc.UserControls
                     // account directly. When the account has no list, the cleared list from before
                     // is kept.
                     this.Exceptions = value.Exceptions;
-                    this.UpdateExceptionListView();
                 }
+
+                // The dates may not have changed, so the picker events may not have redrawn it.
+                this.UpdateExceptionListView();
             }
         }
 
@@ -216,21 +218,23 @@ namespace CashCalc.UserControls
 
         private void getMeanButton_Click(object sender, EventArgs e)
         {
-            GetMeanForm form = new GetMeanForm();
-
-            if (form.ShowDialog() == DialogResult.OK)
+            using (GetMeanForm form = new GetMeanForm())
             {
-                this.amountNumericUpDown.Value = (decimal)form.Mean;
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    this.amountNumericUpDown.Value = (decimal)form.Mean;
+                }
             }
         }
 
         private void getStdDevButton_Click(object sender, EventArgs e)
         {
-            GetStdDevForm form = new GetStdDevForm();
-
-            if (form.ShowDialog() == DialogResult.OK)
+            using (GetStdDevForm form = new GetStdDevForm())
             {
-                this.amountDeviationNumericUpDown.Value = (decimal)form.StdDev;
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    this.amountDeviationNumericUpDown.Value = (decimal)form.StdDev;
+                }
             }
         }
 
@@ -465,6 +469,7 @@ namespace CashCalc.UserControls
             // endDateTimePicker
             // 
             this.endDateTimePicker.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.endDateTimePicker.Enabled = false;
             this.endDateTimePicker.Location = new System.Drawing.Point(197, 29);
             this.endDateTimePicker.Name = "endDateTimePicker";
             this.endDateTimePicker.Size = new System.Drawing.Size(200, 20);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CashCalc.Base;
 using CashCalc.Dialogs;
+using CashCalc.UserControls;
 using Xunit;
 
 namespace CashCalc.Tests
@@ -156,12 +157,18 @@ namespace CashCalc.Tests
             Assert.Equal(2, edited.Step);
             Assert.Equal(DateTime.MaxValue.Date, edited.EndDate);
             Assert.Equal(107m, edited.ExpectedBalance(new DateTime(2024, 3, 10)).Amount);
+            // No end: the end date picker is off with its box unticked.
+            Assert.False(Find<DateTimePicker>(form, "endDateTimePicker").Enabled);
+            // An account without exceptions on the same dates shows no exceptions.
+            Find<EnumerableAccountUserControl>(form, "enumerableAccountUserControl").Account = new EveryNthMonthAccount(new DateTime(2024, 1, 10), DateTime.MaxValue.Date, 100, 5, 2);
+            Assert.Empty(Find<ListView>(form, "exceptionListView").Items);
 
             form = new AccountForm(new ContinuousMonthAccount(new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), 300, 3) { Title = "Salary" });
             Find<TextBox>(form, "titleTextBox").Text = "Wage";
             var continuous = (ContinuousMonthAccount)form.Account;
             Assert.Equal("Wage", continuous.Title);
             Assert.Equal(310m, continuous.ExpectedBalance(new DateTime(2024, 3, 1)).Amount);
+            Assert.False(Find<DateTimePicker>(new AccountForm(new ContinuousMonthAccount(new DateTime(2024, 1, 1), DateTime.MaxValue.Date, 0, 0)), "endDateTimePicker").Enabled);
         }
 
         [Fact]
@@ -194,12 +201,12 @@ namespace CashCalc.Tests
                 .Split(new[] { Environment.NewLine }, StringSplitOptions.None);
 
             Assert.Equal("Name;Amount;Percents;", lines[0]);
-            Assert.Equal("Total Inflow;1464;100;", lines[1]);
-            Assert.StartsWith("Bonus;1000;68.3", lines[2]);
+            Assert.Equal("Total Inflow;1454;100;", lines[1]);
+            Assert.StartsWith("Bonus;1000;68.7", lines[2]);
             Assert.Equal(";;;", lines[7]);
-            Assert.Equal("Total Outflow;510;100;", lines[8]);
-            Assert.StartsWith("Rent;310;60.7", lines[9]);
-            Assert.StartsWith("Fee;200;39.2", lines[10]);
+            Assert.Equal("Total Outflow;500;100;", lines[8]);
+            Assert.Equal("Rent;300;60;", lines[9]);
+            Assert.Equal("Fee;200;40;", lines[10]);
         }
     }
 }

@@ -69,19 +69,19 @@ namespace CashCalc.Tests
             var account = Sample();
             var period = account.InflowAccount.ExplainPeriod(Jan1, new DateTime(2024, 2, 29));
 
-            // A continuous account explains a change on each day from StartDate on, 60 days here.
-            Assert.Equal(1000m + 600 + 90 + 250 + 4, period.Amount.Amount);
+            // A continuous account explains a change on each day after StartDate, 59 days here.
+            Assert.Equal(1000m + 590 + 90 + 250 + 4, period.Amount.Amount);
             Assert.Equal(5, period.Explanation.Count);
             Assert.Equal(5, period.Explanation.Select(tuple => tuple.Item1).Distinct().Count());
             Assert.Equal(250m, period.Explanation.Single(tuple => tuple.Item1 is EveryNthMonthAccount).Item2.Amount);
-            Assert.Equal(Math.Sqrt(60.0) * 30 / Math.Sqrt(30.0), period.Explanation.Single(tuple => tuple.Item1.Title == "Salary").Item2.AmountDeviation, 9);
+            Assert.Equal(Math.Sqrt(59.0) * 30 / Math.Sqrt(30.0), period.Explanation.Single(tuple => tuple.Item1.Title == "Salary").Item2.AmountDeviation, 9);
             Assert.Empty(AmountExplanation.Zero.Explanation);
 
             var months = Account.GetZeroMonthExplanation(Jan1, new DateTime(2024, 2, 1));
             account.ExplainMonthForcast(Jan1, new DateTime(2024, 2, 1), months);
             // Inflow minus outflow: the outflow accounts stand once each, negated.
             Assert.Equal(7, months[Jan1].Explanation.Count);
-            Assert.Equal(-310m, months[Jan1].Explanation.Single(tuple => tuple.Item1.Title == "Rent").Item2.Amount);
+            Assert.Equal(-300m, months[Jan1].Explanation.Single(tuple => tuple.Item1.Title == "Rent").Item2.Amount);
             Assert.Equal(1004m - 50, months[Jan1].Amount.Amount);
             Assert.Equal(3, months[new DateTime(2024, 2, 1)].Explanation.Count);
         }
@@ -147,9 +147,9 @@ namespace CashCalc.Tests
         {
             // Without an end the dates run on: the balance stops at the asked date and is never constant.
             var open = new EveryNthMonthAccount(new DateTime(2024, 1, 31), DateTime.MaxValue.Date, 10, 3, 1);
-            Assert.Equal(new[] { 31, 29, 29 }, open.Dates.Take(3).Select(date => date.Day));
-            Assert.Equal(30m, open.ExpectedBalance(new DateTime(2024, 3, 29)).Amount);
-            Assert.Equal(Math.Sqrt(27.0), open.ExpectedBalance(new DateTime(2024, 3, 29)).AmountDeviation, 9);
+            Assert.Equal(new[] { 31, 29, 31 }, open.Dates.Take(3).Select(date => date.Day));
+            Assert.Equal(20m, open.ExpectedBalance(new DateTime(2024, 3, 29)).Amount);
+            Assert.Equal(Math.Sqrt(18.0), open.ExpectedBalance(new DateTime(2024, 3, 29)).AmountDeviation, 9);
             Assert.Null(open.IsConstant(new DateTime(3000, 1, 1)));
             Assert.Same(AmountExplanation.Zero, open.Explain(new DateTime(2024, 3, 28)));
 
