@@ -87,8 +87,7 @@ namespace CashCalc.Base
 			InflowAccount.AdjustStartDate(date);
 			OutflowAccount.AdjustStartDate(date);
 			var currBalance = ExpectedBalance(date);
-			var diffBalance = prevBalance.Amount - currBalance.Amount;
-			InitialBalance += diffBalance;
+			InitialBalance += prevBalance.Amount - currBalance.Amount;
 		}
 
 		public override AmountWithDeviation? IsConstant(DateTime fromDate)

@@ -156,9 +156,7 @@ namespace CashCalc.Dialogs
                 saveFile.Filter = "Csv files (*.csv)|*.csv|All files (*.*)|*.*";
                 saveFile.RestoreDirectory = true;
 
-                var result = saveFile.ShowDialog();
-
-                if (result == DialogResult.OK)
+                if (saveFile.ShowDialog() == DialogResult.OK)
                 {
                     File.WriteAllText(saveFile.FileName, GetCSV());
                 }

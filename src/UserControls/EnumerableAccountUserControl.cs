@@ -84,9 +84,7 @@ namespace CashCalc.UserControls
 
             set
             {
-                DateTime date = value.Date;
-
-                if (date.Equals(DateTime.MaxValue.Date))
+                if (value.Date.Equals(DateTime.MaxValue.Date))
                 {
                     this.endDateCheckBox.Checked = false;
                 }
@@ -193,9 +191,7 @@ namespace CashCalc.UserControls
 
             if (!initValue)
             {
-                IEnumerable<DateTime> validDates = this.ValidDates();
-
-                foreach (DateTime validDate in validDates)
+                foreach (DateTime validDate in this.ValidDates())
                 {
                     // This early stop matters for accounts with no end date, whose sequence of
                     // dates could otherwise run on to the largest date.
